@@ -186,7 +186,7 @@ public class LevelSelection : MonoBehaviour {
 	IEnumerator LoadingBack()
 	{
 		yield return new WaitForSeconds(0.2f);
-		Application.LoadLevel("MainMenuScene");
+		Application.LoadLevel("MainMenu");
 	}
 	public void backbtnfun()
 	{

@@ -8,6 +8,6 @@ public class LoadingScene : MonoBehaviour {
 	}
 	void LoadingUp()
 	{
-		Application.LoadLevel("MainMenuScene");
+		Application.LoadLevel("MainMenu");
 	}
 }
