@@ -25,7 +25,7 @@ public class CraneHandleRotation : MonoBehaviour , IPointerDownHandler , IPointe
 
 			// Euler x reads back in 0..360, so the handle's range spans the wrap: about 300..359
 			// on one side and 0..30 on the other.
-			if(handle.transform.localEulerAngles.x>300)
+			if(handle.transform.localEulerAngles.x>=300)
 			{
 				if(handle.transform.localEulerAngles.x<359)
 				{

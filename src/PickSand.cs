@@ -197,9 +197,9 @@ public class PickSand : MonoBehaviour {
                 CraneSand1.SetActive(false);
                 TruckSand1.SetActive(true);
 
+                CraneControls.SetActive(false);
+                TruckControls.SetActive(true);
                 truckPivot.SetActive(true);
-                // Unlike levels 9 and 10, the crane and truck control panels are left as they are
-                // here.
                 cranePivot.SetActive(false);
              
                 truck.GetComponent<RCCCarControllerV2>().enabled = true;

@@ -201,6 +201,16 @@ public class GameTests {
 		up.OnPointerDown (Touch);
 		Engine.Frame (FrameTime);
 		Assert.Equal (358.9f, handle.localEulerAngles.x, 3);
+		up.OnPointerUp (Touch);
+
+		handle.localEulerAngles = new Vector3 (302, 0, 0);
+		up.OnPointerDown (Touch);
+		Run (2);
+		Assert.Equal (300, handle.localEulerAngles.x);
+		up.OnPointerUp (Touch);
+		down.OnPointerDown (Touch);
+		Engine.Frame (FrameTime);
+		Assert.Equal (302, handle.localEulerAngles.x);
 	}
 
 	[Fact]
@@ -342,8 +352,8 @@ public class GameTests {
 		Assert.True (crane.GetComponent<Rigidbody> ().isKinematic);
 		Assert.True (hand.truckPivot.activeInHierarchy);
 		Assert.False (hand.cranePivot.activeInHierarchy);
-		Assert.Equal (level != 8, hand.TruckControls.activeInHierarchy);
-		Assert.Equal (level == 8, hand.CraneControls.activeInHierarchy);
+		Assert.True (hand.TruckControls.activeInHierarchy);
+		Assert.False (hand.CraneControls.activeInHierarchy);
 		Run (65);
 		Assert.False (hand.SuccessScreen.activeInHierarchy);
 	}
