@@ -19,7 +19,6 @@ public class CraneHandleRotation : MonoBehaviour , IPointerDownHandler , IPointe
 	// Update is called once per frame
 	void Update ()
 	{
-		float tx = gameObject.transform.localEulerAngles.x;
 		if (Down == true) 
 		{
 

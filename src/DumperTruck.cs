@@ -15,7 +15,6 @@ public class DumperTruck : MonoBehaviour , IPointerDownHandler , IPointerUpHandl
 	// Update is called once per frame
 	void Update () 
 	{
-		float tx = gameObject.transform.localEulerAngles.x;
 		if (Up== true)
 		{
 			// Raising subtracts 0.8 degrees per frame until x is 328 or lower, a tip of about 31
@@ -36,7 +35,7 @@ public class DumperTruck : MonoBehaviour , IPointerDownHandler , IPointerUpHandl
 			}
 		}
 	}
-	public void OnPointerDown(PointerEventData enentData)
+	public void OnPointerDown(PointerEventData eventData)
 	{
 		if (gameObject.tag == "UpButton") 
 		{
@@ -47,7 +46,7 @@ public class DumperTruck : MonoBehaviour , IPointerDownHandler , IPointerUpHandl
 			Down = true;
 		}
 	}
-	public void OnPointerUp(PointerEventData enentData)
+	public void OnPointerUp(PointerEventData eventData)
 	{
 		if (gameObject.tag == "DownButton") 
 		{
