@@ -22,8 +22,8 @@ public class AudioScript : MonoBehaviour {
 	AudioSource bgMusicAudioSource;
 	AudioSource PonySoundSource;
 	AudioSource WoodCollisionSource;
-	AudioSource snorSource2;
-	AudioSource snorSource4;
+	AudioSource kickGroundSource;
+	AudioSource lookAroundSource;
 	AudioSource eatingSource;
 	AudioSource buttonClickSource;
 	AudioSource trotClipSource;
@@ -59,8 +59,8 @@ public class AudioScript : MonoBehaviour {
 		bgMusicAudioSource  = getAudioSource(bgMusic,true,true,0.5f);
 		PonySoundSource     = getAudioSource(PonySoundClip,false,false,1f);
 		WoodCollisionSource = getAudioSource(WoodCollisionClip,false,false,1f);
-		snorSource2         = getAudioSource(kickGroundClip,false,false,0.3f);
-		snorSource4         = getAudioSource(lookAroundClip,false,false,1f);
+		kickGroundSource    = getAudioSource(kickGroundClip,false,false,0.3f);
+		lookAroundSource    = getAudioSource(lookAroundClip,false,false,1f);
 		eatingSource        = getAudioSource(eatingClip,false,false,0.5f);
 		trotClipSource      = getAudioSource(trotClip,false,false,0.1f);
 		walkSource          = getAudioSource(walkClip,false,false,0.1f);
@@ -100,12 +100,12 @@ public class AudioScript : MonoBehaviour {
 			else if(animation == 3)
 			{
 				
-				snorSource2.Play();
+				kickGroundSource.Play();
 			}
 			else if(animation == 4)
 			{
 				
-				snorSource4.Play();
+				lookAroundSource.Play();
 			}
 			
 			
